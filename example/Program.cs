@@ -76,9 +76,12 @@ public static class Program
 		car = carObject.AddComponent<Car>();
 		carObject.AddComponent<AudioSource>();
 		carObject.AddComponent<Rigidbody>();
+		car.crashSpeed = 15;
+		car.mainControl = main;
 		main.carScript = car;
 		for (int i = 1; i <= 3; i++)
-			new GameObject("rp" + i) { tag = "resetPoint" }.transform.position = new Vector3(0, 0, 100 * i);
+			Trigger("rp" + i, "resetPoint", new Vector3(0, 0, 100 * i));
+		Trigger("finish", "finish", new Vector3(0, 0, 400));
 
 		SteeringButton<GUIup>("up");
 		SteeringButton<GUIdown>("down");
@@ -90,6 +93,12 @@ public static class Program
 		GameObject button = new GameObject(name);
 		button.AddComponent<GUITexture>().pixelInset = new Rect(0, 0, 100, 100);
 		button.AddComponent<T>();
+	}
+	static void Trigger(string name, string tag, Vector3 position)
+	{
+		GameObject trigger = new GameObject(name) { tag = tag };
+		trigger.transform.position = position;
+		trigger.AddComponent<Collider>();
 	}
 	static GameObject Find(string name)
 	{
@@ -118,6 +127,13 @@ public static class Program
 		}
 		else if (word[0] == "move" && word.Length == 4 && float.TryParse(word[1], out float x) && float.TryParse(word[2], out float y) && float.TryParse(word[3], out float z)) {
 			car.transform.position = new Vector3(x, y, z);
+		}
+		else if (word[0] == "enter" && Find(arg)?.GetComponent<Collider>() is Collider trigger) {
+			car.transform.position = trigger.transform.position;
+			Engine.SendMessage(car.gameObject, "OnTriggerEnter", trigger);
+		}
+		else if (word[0] == "hit" && float.TryParse(arg, out float speed)) {
+			Engine.SendMessage(car.gameObject, "OnCollisionEnter", new Collision { relativeVelocity = new Vector3(0, 0, speed) });
 		}
 		else return false;
 		Engine.Frame(0);

@@ -2,12 +2,15 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// The player's car: its reset place and its sound.
+/// The player's car: its reset place, its crash and finish, and its sound.
 /// </summary>
 [System.Serializable]
 public class Car : MonoBehaviour
 {
 	public bool isCrashed;
+	// A hit faster than this crashes the car.
+	public float crashSpeed;
+	public MainControl mainControl;
 
 	private Vector3 resetPosition;
 	private Quaternion resetRotation;
@@ -39,5 +42,24 @@ public class Car : MonoBehaviour
 	{
 		yield return null;
 		audio.Play();
+	}
+	public virtual void OnTriggerEnter (Collider other)
+	{
+		// A passed reset point becomes the reset place.
+		if (other.tag == "resetPoint") {
+			resetPosition = other.transform.position;
+			resetRotation = other.transform.rotation;
+		}
+		else if (other.tag == "finish" && MainControl.END == false && MainControl.FAIL == false) {
+			mainControl.Finished();
+			MainControl.END = true;
+		}
+	}
+	public virtual void OnCollisionEnter (Collision collision)
+	{
+		if (collision.relativeVelocity.magnitude > crashSpeed && MainControl.END == false && MainControl.FAIL == false) {
+			isCrashed = true;
+			MainControl.FAIL = true;
+		}
 	}
 }

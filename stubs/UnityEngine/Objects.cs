@@ -41,6 +41,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
+		public string tag { get { return gameObject.tag; } }
 		public AudioSource audio { get { return gameObject.GetComponent<AudioSource>(); } }
 		public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
 	}
@@ -57,6 +58,13 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Rect pixelInset;
+	}
+	public class Collider : Component
+	{
+	}
+	public class Collision
+	{
+		public Vector3 relativeVelocity;
 	}
 	public class Rigidbody : Component
 	{
