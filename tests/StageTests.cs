@@ -116,6 +116,83 @@ public class StageTests
 		Assert.Equal(Vector3.zero, Program.car.rigidbody.velocity);
 	}
 
+	[Fact]
+	public void ResetBringsTheCarToTheLastPassedResetPointUntilItCrashes()
+	{
+		Play("level3");
+		Program.Command("enter rp1");
+		Program.Command("enter rp2");
+		Program.Command("move 3 0 250");
+		Program.Command("click reset");
+		Assert.Equal(new Vector3(0, 0, 200), Program.car.transform.position);
+
+		Program.Command("hit 20");
+		Program.Command("move 3 0 250");
+		Program.Command("click reset");
+		Assert.Equal(new Vector3(3, 0, 250), Program.car.transform.position);
+	}
+
+	static string Finish(float seconds)
+	{
+		Play("level7");
+		Engine.Frame(seconds);
+		Program.Command("enter finish");
+		Program.Command("hit 20");
+		Assert.DoesNotContain("box You have crashed", Engine.drawn);
+		return Engine.drawn.Find(item => item.StartsWith("box ") && item != "box timeBoard");
+	}
+
+	[Fact]
+	public void FinishKeepsTheFastestTimeAsTheStageRecord()
+	{
+		PlayerPrefs.SetInt("lastLvl", 6);
+		Assert.Equal("box New stage record", Finish(10));
+		Assert.Equal(7, PlayerPrefs.GetInt("lastLvl"));
+		Assert.Equal(9.6f, PlayerPrefs.GetFloat("lvlTime7"), 3);
+		Assert.Equal(9.6f, PlayerPrefs.GetFloat("timeL7"), 3);
+
+		Assert.Equal("box Stage complete, good job", Finish(12));
+		Assert.Equal(9.6f, PlayerPrefs.GetFloat("timeL7"), 3);
+		Assert.Equal(9.6f, PlayerPrefs.GetFloat("lvlTime7"), 3);
+
+		Assert.Equal("box New stage record", Finish(5));
+		Assert.Equal(4.8f, PlayerPrefs.GetFloat("timeL7"), 3);
+		Assert.Equal(4.8f, PlayerPrefs.GetFloat("lvlTime7"), 3);
+	}
+
+	[Theory]
+	[InlineData("level3", "replay", "level3")]
+	[InlineData("level3", "next", "level4")]
+	[InlineData("level3", "close", "menu")]
+	[InlineData("level15", "next", null)]
+	public void EndMenuLoadsTheNextScene(string level, string button, string scene)
+	{
+		DATA.levelToLoad = null;
+		Play(level);
+		Program.Command("enter finish");
+		Program.Command("click " + button);
+		Assert.Equal(scene, DATA.levelToLoad);
+		Assert.Equal(scene == null ? null : "levelload", Engine.loading);
+	}
+
+	[Theory]
+	[InlineData("level4", "level4")]
+	[InlineData("freeroam2", "freeroam2")]
+	public void CrashShowsOnlyOverCrashSpeedAndReplaysTheStage(string level, string scene)
+	{
+		Play(level);
+		Program.Command("hit 10");
+		Assert.DoesNotContain("box You have crashed", Engine.drawn);
+		Program.Command("hit 20");
+		Assert.Contains("box You have crashed", Engine.drawn);
+		Assert.True(Program.car.isCrashed);
+		Program.Command("enter finish");
+		Assert.False(MainControl.END);
+
+		Program.Command("click replay");
+		Assert.Equal(scene, DATA.levelToLoad);
+	}
+
 	[Theory]
 	[InlineData(1, 1024, 768, 12, 140, 12, 12, 744, 12, 884, 12)]
 	[InlineData(1, 480, 320, 10, 110, 10, 10, 260, 10, 370, 10)]
