@@ -72,9 +72,8 @@ public class MainControl : MonoBehaviour
 	}
 	public virtual void Update ()
 	{
-		// Escape pauses in any state, but the pause menu only draws when neither START nor END is
-		// set.
-		if (Input.GetKeyDown(KeyCode.Escape) == true) {
+		// Escape pauses only during play, so an open menu is not covered by the pause menu.
+		if (Input.GetKeyDown(KeyCode.Escape) == true && MainControl.START == false && MainControl.END == false && MainControl.FAIL == false) {
 			MainControl.PAUSE = true;
 			Time.timeScale = 0;
 			carScript.audioPause();
@@ -84,8 +83,9 @@ public class MainControl : MonoBehaviour
 			// deltaTime is already scaled by Time.timeScale. With the play scale of 0.8 the clock
 			// gains 0.8*1.2 = 0.96 per real second.
 			gameTime += Time.deltaTime * 1.2f;
-			minutes = (int) (gameTime / 60);
-			seconds = (gameTime % 60);
+			// Split the time rounded to tenths, so 59.97 shows as "1:00.0".
+			minutes = (int) (Mathf.Round(gameTime*10)/10 / 60);
+			seconds = (Mathf.Round(gameTime*10)/10 % 60);
 			// Rounds to tenths. For example, 65.34 gives minutes 1 and seconds 5.3, shown as
 			// "1:05.3".
 			seconds = Mathf.Round(seconds*10)/10;

@@ -72,9 +72,15 @@ public class StageTests
 	}
 
 	[Fact]
-	public void EscapePausesUntilPlay()
+	public void EscapePausesOnlyDuringPlayUntilPlay()
 	{
-		Play("level3");
+		Begin("level3");
+		Program.Command("key escape");
+		Program.Command("click play");
+		Assert.False(MainControl.PAUSE);
+		Assert.DoesNotContain("box Game paused", Engine.drawn);
+
+		Program.Command("key escape");
 		Program.Command("key escape");
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(AudioListener.pause);
