@@ -81,7 +81,6 @@ public class StageTests
 		Assert.DoesNotContain("box Game paused", Engine.drawn);
 
 		Program.Command("key escape");
-		Program.Command("key escape");
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(AudioListener.pause);
 		Assert.Contains("box Game paused", Engine.drawn);
