@@ -60,20 +60,16 @@ public class MainControl : MonoBehaviour
 		rpCount = 0;
 
 		// Font sizes follow the screen width, e.g. 1024 px gives 25 and 20.
-		textStyle.fontSize = UnityEngine.Screen.width/40;
-		hudTime.fontSize = UnityEngine.Screen.width/50;
+		textStyle.fontSize = Screen.width/40;
+		hudTime.fontSize = Screen.width/50;
 
 		//get the number of reset points
-		GameObject[] rp = GameObject.FindGameObjectsWithTag("resetPoint");
-		// This loop ends with rpCount equal to rp.Length.
-		for (int i = 0, rpLength = rp.Length; i < rpLength; i++) {
-			rpCount = rpCount + 1;
-		}
+		rpCount = GameObject.FindGameObjectsWithTag("resetPoint").Length;
 	}
 	public virtual void Update ()
 	{
 		// Escape pauses only during play, so an open menu is not covered by the pause menu.
-		if (Input.GetKeyDown(KeyCode.Escape) == true && MainControl.START == false && MainControl.END == false && MainControl.FAIL == false) {
+		if (Input.GetKeyDown(KeyCode.Escape) && MainControl.START == false && MainControl.END == false && MainControl.FAIL == false) {
 			MainControl.PAUSE = true;
 			Time.timeScale = 0;
 			carScript.audioPause();
@@ -91,7 +87,7 @@ public class MainControl : MonoBehaviour
 			seconds = Mathf.Round(seconds*10)/10;
 			secondsDisp = seconds.ToString();
 			// Pads with a leading zero and adds ".0" on whole values, so 5 becomes "05.0".
-			if (!(seconds>=10))
+			if (seconds<10)
 				secondsDisp = "0"+secondsDisp;
 			if ((seconds%1) == 0)
 				secondsDisp = secondsDisp+".0";		
@@ -106,7 +102,7 @@ public class MainControl : MonoBehaviour
 		}
 		else {
 			// Otherwise the time is only kept if it is lower than the stored one.
-			if (!(gameTime>=PlayerPrefs.GetFloat("lvlTime"+level.ToString()))){
+			if (gameTime<PlayerPrefs.GetFloat("lvlTime"+level.ToString())){
 				PlayerPrefs.SetFloat("lvlTime"+level.ToString(),gameTime);		
 			}
 		}
@@ -117,7 +113,7 @@ public class MainControl : MonoBehaviour
 			endMsg = "New stage record";
 		}
 		else {
-			if (!(PlayerPrefs.GetFloat("timeL"+level.ToString()) <= gameTime)) {
+			if (gameTime < PlayerPrefs.GetFloat("timeL"+level.ToString())) {
 				PlayerPrefs.SetFloat("timeL"+level.ToString(),gameTime);
 				endMsg = "New stage record";
 			}		
@@ -128,27 +124,27 @@ public class MainControl : MonoBehaviour
 	public virtual void OnGUI ()
 	{
 		//reset button
-		if(GUI.Button(new Rect(40,45,(int) Screen.width/15 , (int) Screen.width/15),resetBtn,msgBtnStyle) && MainControl.PAUSE == false && MainControl.END == false && MainControl.START == false && MainControl.FAIL == false && carScript.isCrashed == false) {
+		if(GUI.Button(new Rect(40,45,Screen.width/15 , Screen.width/15),resetBtn,msgBtnStyle) && MainControl.PAUSE == false && MainControl.END == false && MainControl.START == false && MainControl.FAIL == false && carScript.isCrashed == false) {
 			carScript.resetCar();
 		}
 
 		//time hud
 		if (levelType != "free") {
-			GUILayout.BeginArea(new Rect(0,0,UnityEngine.Screen.width, UnityEngine.Screen.height/12));
+			GUILayout.BeginArea(new Rect(0,0,Screen.width, Screen.height/12));
 			GUILayout.BeginVertical();
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginHorizontal();
 			GUILayout.FlexibleSpace();
 			// The board and the label are drawn in separate areas, one 1/12 and one 1/16 of the
 			// screen height. Both are centred, so the text overlays the board.
-			GUILayout.Box(timeBoard,timeBoardSt,GUILayout.Width(UnityEngine.Screen.width/6));
+			GUILayout.Box(timeBoard,timeBoardSt,GUILayout.Width(Screen.width/6));
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 			GUILayout.FlexibleSpace();
 			GUILayout.EndVertical();
 			GUILayout.EndArea();
 
-			GUILayout.BeginArea(new Rect(0,0,UnityEngine.Screen.width, UnityEngine.Screen.height/16));
+			GUILayout.BeginArea(new Rect(0,0,Screen.width, Screen.height/16));
 			GUILayout.BeginVertical();
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginHorizontal();
@@ -163,7 +159,7 @@ public class MainControl : MonoBehaviour
 
 		//menus
 		if (MainControl.START) {
-			GUILayout.BeginArea(new Rect(UnityEngine.Screen.width/2-UnityEngine.Screen.width/4.4f,UnityEngine.Screen.height/6,UnityEngine.Screen.width/2.2f,UnityEngine.Screen.width/3),msgBgStyle);
+			GUILayout.BeginArea(new Rect(Screen.width/2-Screen.width/4.4f,Screen.height/6,Screen.width/2.2f,Screen.width/3),msgBgStyle);
 			GUILayout.FlexibleSpace();
 			if (levelType == "soccer") {
 				GUILayout.Box("Push the ball through the obstacle course to finish",textStyle);	
@@ -178,7 +174,7 @@ public class MainControl : MonoBehaviour
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginHorizontal();
 			GUILayout.Space(20);
-			if(GUILayout.Button(playBtn,msgBtnStyle,GUILayout.Width((int) UnityEngine.Screen.width/12),GUILayout.Height((int) UnityEngine.Screen.width/12))) {
+			if(GUILayout.Button(playBtn,msgBtnStyle,GUILayout.Width(Screen.width/12),GUILayout.Height(Screen.width/12))) {
 				// Play resumes at 0.8 speed, not 1.
 				Time.timeScale = 0.8f;
 				MainControl.START = false;
@@ -187,9 +183,9 @@ public class MainControl : MonoBehaviour
 				StartCoroutine(carScript.audioUnPause2());
 			}
 			GUILayout.FlexibleSpace();
-			if(GUILayout.Button(closeBtn,msgBtnStyle,GUILayout.Width((int) UnityEngine.Screen.width/12),GUILayout.Height((int) UnityEngine.Screen.width/12))) {
+			if(GUILayout.Button(closeBtn,msgBtnStyle,GUILayout.Width(Screen.width/12),GUILayout.Height(Screen.width/12))) {
 				DATA.levelToLoad = "menu";
-				UnityEngine.Application.LoadLevel("levelload");
+				Application.LoadLevel("levelload");
 			}
 			GUILayout.Space(20);
 			GUILayout.EndHorizontal();
@@ -197,21 +193,21 @@ public class MainControl : MonoBehaviour
 			GUILayout.EndArea();
 		}
 		if (MainControl.PAUSE && MainControl.START == false && MainControl.END == false) {
-			GUILayout.BeginArea(new Rect(UnityEngine.Screen.width/2-UnityEngine.Screen.width/4.4f,UnityEngine.Screen.height/6,UnityEngine.Screen.width/2.2f,UnityEngine.Screen.width/3),msgBgStyle);
+			GUILayout.BeginArea(new Rect(Screen.width/2-Screen.width/4.4f,Screen.height/6,Screen.width/2.2f,Screen.width/3),msgBgStyle);
 			GUILayout.FlexibleSpace();
 			GUILayout.Box("Game paused",textStyle);
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginHorizontal();
 			GUILayout.Space(20);
-			if(GUILayout.Button(playBtn,msgBtnStyle,GUILayout.Width((int) UnityEngine.Screen.width/12),GUILayout.Height((int) UnityEngine.Screen.width/12))) {
+			if(GUILayout.Button(playBtn,msgBtnStyle,GUILayout.Width(Screen.width/12),GUILayout.Height(Screen.width/12))) {
 				Time.timeScale = 0.8f;
 				MainControl.PAUSE = false;
 				carScript.audioUnPause();
 			}
 			GUILayout.FlexibleSpace();
-			if(GUILayout.Button(closeBtn,msgBtnStyle,GUILayout.Width((int) UnityEngine.Screen.width/12),GUILayout.Height((int) UnityEngine.Screen.width/12))) {
+			if(GUILayout.Button(closeBtn,msgBtnStyle,GUILayout.Width(Screen.width/12),GUILayout.Height(Screen.width/12))) {
 				DATA.levelToLoad = "menu";
-				UnityEngine.Application.LoadLevel("levelload");
+				Application.LoadLevel("levelload");
 			}
 			GUILayout.Space(20);
 			GUILayout.EndHorizontal();
@@ -219,28 +215,28 @@ public class MainControl : MonoBehaviour
 			GUILayout.EndArea();
 		}
 		if (MainControl.END) {
-			GUILayout.BeginArea(new Rect(UnityEngine.Screen.width/2-UnityEngine.Screen.width/4.4f,UnityEngine.Screen.height/6,UnityEngine.Screen.width/2.2f,UnityEngine.Screen.width/3),msgBgStyle);
+			GUILayout.BeginArea(new Rect(Screen.width/2-Screen.width/4.4f,Screen.height/6,Screen.width/2.2f,Screen.width/3),msgBgStyle);
 			GUILayout.FlexibleSpace();
 			GUILayout.Box(endMsg,textStyle);
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginHorizontal();
 			GUILayout.Space(20);
-			if(GUILayout.Button(replayBtn,msgBtnStyle,GUILayout.Width((int) UnityEngine.Screen.width/12),GUILayout.Height((int) UnityEngine.Screen.width/12))) {
+			if(GUILayout.Button(replayBtn,msgBtnStyle,GUILayout.Width(Screen.width/12),GUILayout.Height(Screen.width/12))) {
 				DATA.levelToLoad = "level"+level.ToString();
-				UnityEngine.Application.LoadLevel("levelload");
+				Application.LoadLevel("levelload");
 			}
 			GUILayout.FlexibleSpace();
 			// Level 15 offers no next button.
 			if(level<15) {
-				if(GUILayout.Button(nextBtn,msgBtnStyle,GUILayout.Width((int) UnityEngine.Screen.width/12),GUILayout.Height((int) UnityEngine.Screen.width/12))) {
+				if(GUILayout.Button(nextBtn,msgBtnStyle,GUILayout.Width(Screen.width/12),GUILayout.Height(Screen.width/12))) {
 					DATA.levelToLoad = "level"+(level+1).ToString();
-					UnityEngine.Application.LoadLevel("levelload");
+					Application.LoadLevel("levelload");
 				}
 			}
 			GUILayout.FlexibleSpace();
-			if(GUILayout.Button(closeBtn,msgBtnStyle,GUILayout.Width((int) UnityEngine.Screen.width/12),GUILayout.Height((int) UnityEngine.Screen.width/12))) {
+			if(GUILayout.Button(closeBtn,msgBtnStyle,GUILayout.Width(Screen.width/12),GUILayout.Height(Screen.width/12))) {
 				DATA.levelToLoad = "menu";
-				UnityEngine.Application.LoadLevel("levelload");
+				Application.LoadLevel("levelload");
 			}
 			GUILayout.Space(20);
 			GUILayout.EndHorizontal();
@@ -248,27 +244,27 @@ public class MainControl : MonoBehaviour
 			GUILayout.EndArea();
 		}
 		if (MainControl.FAIL) {
-			GUILayout.BeginArea(new Rect(UnityEngine.Screen.width/2-UnityEngine.Screen.width/4.4f,UnityEngine.Screen.height/6,UnityEngine.Screen.width/2.2f,UnityEngine.Screen.width/3),msgBgStyle);
+			GUILayout.BeginArea(new Rect(Screen.width/2-Screen.width/4.4f,Screen.height/6,Screen.width/2.2f,Screen.width/3),msgBgStyle);
 			GUILayout.FlexibleSpace();
 			GUILayout.Box("You have crashed",textStyle);
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginHorizontal();
 			GUILayout.Space(20);
-			if(GUILayout.Button(replayBtn,msgBtnStyle,GUILayout.Width((int) UnityEngine.Screen.width/12),GUILayout.Height((int) UnityEngine.Screen.width/12))) {
+			if(GUILayout.Button(replayBtn,msgBtnStyle,GUILayout.Width(Screen.width/12),GUILayout.Height(Screen.width/12))) {
 				// Free levels reload under the "freeroam" prefix, not "level".
 				if (levelType == "free") {
 					DATA.levelToLoad = "freeroam"+level.ToString();
-					UnityEngine.Application.LoadLevel("levelload");
+					Application.LoadLevel("levelload");
 				}
 				else {
 					DATA.levelToLoad = "level"+level.ToString();
-					UnityEngine.Application.LoadLevel("levelload");
+					Application.LoadLevel("levelload");
 				}
 			}
 			GUILayout.FlexibleSpace();
-			if(GUILayout.Button(closeBtn,msgBtnStyle,GUILayout.Width((int) UnityEngine.Screen.width/12),GUILayout.Height((int) UnityEngine.Screen.width/12))) {
+			if(GUILayout.Button(closeBtn,msgBtnStyle,GUILayout.Width(Screen.width/12),GUILayout.Height(Screen.width/12))) {
 				DATA.levelToLoad = "menu";
-				UnityEngine.Application.LoadLevel("levelload");
+				Application.LoadLevel("levelload");
 			}
 			GUILayout.Space(20);
 			GUILayout.EndHorizontal();
