@@ -6,7 +6,8 @@ public class DATA
 {
 	// The scene that the "levelload" scene is to load.
 	public static string levelToLoad;
-	// Options: 1 = steering buttons in the corners; 1 = tilt control.
+	// Option 1 puts the steering buttons in the corners.
 	public static int optSteerPos;
+	// Option 1 is tilt control.
 	public static int optControlType;
 }
